@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class A0029_TiltingControl : MonoBehaviour
+{
+}
