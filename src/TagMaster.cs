@@ -21,10 +21,11 @@ public class TagMaster : ITagMaster
 
     public void Tag(GameObject gameObject, string tag)
     {
-        if (!GetTags(gameObject).Contains(tag))
+        List<string> tags = GetTags(gameObject);
+        if (!tags.Contains(tag))
         {
-            guidToTags[gameObject] = GetTags(gameObject);
-            guidToTags[gameObject].Add(tag);
+            tags.Add(tag);
+            guidToTags[gameObject] = tags;
         }
     }
 
