@@ -131,7 +131,10 @@ public class A0029_CrossPromo : MonoBehaviour {
                 nextDownloadTime = DateTime.Now;
                 nextDownloadTime = nextDownloadTime.AddDays(1);
                 renderer.material.mainTexture = iconTexture;
-                Activate();
+                if (Application.loadedLevelName == activeScene)
+                {
+                    Activate();
+                }
             }
             else
             {

@@ -138,7 +138,10 @@ public class JobTests
         Assert.False(renderer.enabled || collider.enabled);
 
         promo.Activate();
-        SpinWait.SpinUntil(() => { Engine.Frame(); return renderer.enabled; }, 3000);
+        Application.LoadLevel("Other");
+        Assert.False(SpinWait.SpinUntil(() => { Engine.Frame(); return renderer.enabled; }, 3000));
+        Application.LoadLevel("Promo");
+        new GameObject("Camera").AddComponent<Camera>();
         Assert.True(collider.enabled && renderer.material.mainTexture.bytes.Length == 3);
         Mouse(icon.transform.position.x, true);
         Mouse(icon.transform.position.x, false);
@@ -150,8 +153,6 @@ public class JobTests
 
         Application.LoadLevel("Other");
         Assert.False(renderer.enabled || collider.enabled);
-        Application.LoadLevel("Promo");
-        Assert.True(renderer.enabled && collider.enabled);
         Object.Destroy(parent);
     }
 
