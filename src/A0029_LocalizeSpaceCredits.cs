@@ -13,8 +13,7 @@ public class A0029_LocalizeSpaceCredits : MonoBehaviour {
 	void Start () {
         if(GameObject.Find("SETTINGS"))
         {
-            A0029_Settings A0029_SETTINGS = GameObject.Find("SETTINGS").GetComponent<A0029_Settings>();
-            language = A0029_SETTINGS.language;
+            language = GameObject.Find("SETTINGS").GetComponent<A0029_Settings>().language;
         }
 
         sprite = this.GetComponent<exSprite>();
@@ -22,16 +21,13 @@ public class A0029_LocalizeSpaceCredits : MonoBehaviour {
         switch (language)
         {
             case A0029_Language.de: 
-                int sprite_index_de = sprite.atlas.GetIndexByName(creditTextureName_de);
-                sprite.SetSprite(sprite.atlas, sprite_index_de);
+                sprite.SetSprite(sprite.atlas, sprite.atlas.GetIndexByName(creditTextureName_de));
                 break;
             case A0029_Language.en:
-                int sprite_index_en = sprite.atlas.GetIndexByName(creditTextureName_en);
-                sprite.SetSprite(sprite.atlas, sprite_index_en);
+                sprite.SetSprite(sprite.atlas, sprite.atlas.GetIndexByName(creditTextureName_en));
                 break;
             case A0029_Language.sv:
-                int sprite_index_sv = sprite.atlas.GetIndexByName(creditTextureName_sv);
-                sprite.SetSprite(sprite.atlas, sprite_index_sv);
+                sprite.SetSprite(sprite.atlas, sprite.atlas.GetIndexByName(creditTextureName_sv));
                 break;
         }
         
