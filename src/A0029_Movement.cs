@@ -73,7 +73,7 @@ public class A0029_Movement : MonoBehaviour {
     //Scale the cogwheel back to its original scale
     public void SetLocalScale()
     {
-        transform.localScale = new Vector3(initScale.x, initScale.y, initScale.z);
+        transform.localScale = initScale;
     }
 
     public void StartScale()
@@ -93,11 +93,9 @@ public class A0029_Movement : MonoBehaviour {
             return;
         }
 
-        float h = (float)duration;
-
         GetComponent<A0029_TiltingControl>().enabled = false;
         rigidbody.isKinematic = true;
-        Vector3 initV = (targetPos - transform.position - 0.5f * gravity * h * h) / h;
+        Vector3 initV = (targetPos - transform.position - 0.5f * gravity * duration * duration) / duration;
 
 
         InitMovement(initV);
