@@ -162,7 +162,7 @@ public class A0029_CrossPromo : MonoBehaviour {
 
     void AutoPlace()
     {
-        float screenRatio = (float)Screen.width / (float)Screen.height;
+        float screenRatio = (float)Screen.width / Screen.height;
         float crossPromoDomain = Camera.main.orthographicSize * screenRatio;
         float screenDomain = Camera.main.orthographicSize + transform.parent.position.y;
         float magnitude = crossPromoDomain - screenDomain;

@@ -24,7 +24,7 @@ public class Button : MonoBehaviour
         ITagMaster tagMaster = TagMaster.Instance;
         tagMaster.Tag(gameObject,"gui");
         tagMaster.Tag(gameObject,"hover");
-        InputManager.Instance.ThrowMouseEvent += new InputManager.MouseEventHandler(MouseLogic);
+        InputManager.Instance.ThrowMouseEvent += MouseLogic;
         packedSprite = gameObject.GetComponent<PackedSprite>();
     }
 
