@@ -139,7 +139,8 @@ public class JobTests
 
         promo.Activate();
         Application.LoadLevel("Other");
-        Assert.False(SpinWait.SpinUntil(() => { Engine.Frame(); return renderer.enabled; }, 3000));
+        SpinWait.SpinUntil(() => { Engine.Frame(); return renderer.material.mainTexture != null; }, 3000);
+        Assert.False(renderer.enabled);
         Application.LoadLevel("Promo");
         new GameObject("Camera").AddComponent<Camera>();
         Assert.True(collider.enabled && renderer.material.mainTexture.bytes.Length == 3);
